@@ -1,0 +1,39 @@
+using System.ComponentModel;
+using System.Security.Claims;
+using Humbaba.Authorization;
+using Humbaba.Authorization.Services;
+using JetBrains.Annotations;
+using Kelpie.Abstractions.Exceptions;
+
+namespace Kelpie.Abstractions.Attributes;
+[AttributeUsage(AttributeTargets.Class)]
+[Description("Supprimer")]
+public class AllowDeleteAttribute : BaseAllowAttribute
+{
+    
+}
+
+[AttributeUsage(AttributeTargets.Class)]
+public class AllowAnonymousDeleteAttribute : AllowDeleteAttribute
+{
+    public override Task<AuthorizeResult> AuthorizeAsync(IHumbabaAuthorizationService humbabaAuthorizationService,
+        ClaimsPrincipal claimsPrincipal, string ressource = null)
+    {
+        return Task.FromResult(AuthorizeResult.Authorized());
+    }
+}
+
+[AttributeUsage(AttributeTargets.Class)]
+public class AllowDeleteAttribute<T> : AllowDeleteAttribute where T : Right,new()
+{
+    public override async Task<AuthorizeResult> AuthorizeAsync(IHumbabaAuthorizationService humbabaAuthorizationService,
+        ClaimsPrincipal claimsPrincipal, string ressource = null)
+    {
+        await base.AuthorizeAsync(humbabaAuthorizationService, claimsPrincipal, ressource);
+        var authResult = await humbabaAuthorizationService.AuthorizeAsync<T>(
+            ressource, claimsPrincipal);
+
+        return authResult.Succeeded ? AuthorizeResult.Authorized()
+            : AuthorizeResult.Unauthorized(()=> new ForbiddenKelpieException("Vous ne pouvez pas supprimer des données"));
+    }
+}

@@ -1,0 +1,8 @@
+using JetBrains.Annotations;
+
+namespace  Kelpie.Abstractions.Interfaces;
+
+public interface IKelpieData
+{
+    string Id { get; set; }
+}
