@@ -1,0 +1,6 @@
+namespace Kelpie.Abstractions.Interfaces
+{
+	public interface IKelpieFilter
+	{
+	}
+}
